@@ -1,0 +1,112 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace ControlLibs.ToolStripContainerEx
+{
+    /// <summary>
+    /// ToolStripContainer whose left clicks and double-clicks can be blocked through Permission.
+    /// </summary>
+    [ToolboxBitmap(typeof(ToolStripContainer))]
+    public class ToolStripContainerEx : ToolStripContainer
+    {
+        private string _Permission = "";
+        NativeToolStripContainer toolstripcontainer = new NativeToolStripContainer();
+        public ToolStripContainerEx()
+        {
+        }
+        /// <summary>
+        /// The filter is attached to every new handle, so a recreated handle is covered too.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            toolstripcontainer.tsce = this;
+            toolstripcontainer.AssignHandle(this.Handle);
+        }
+        #region Implement Permission
+        /// <summary>
+        /// Segments separated by '|', each "name:action,action"; only the part after ':' is used.
+        /// Example: "x:doubleclick" blocks double-clicks only.
+        /// </summary>
+        [DefaultValue("")]
+        [Description("权限选项，请不要在设计时给它赋值")]
+        public string Permission
+        {
+            get
+            {
+                return _Permission;
+            }
+            set
+            {
+                _Permission = value;
+            }
+        }
+        /// <summary>
+        /// Filters only messages sent to the container's own window; child controls receive theirs
+        /// directly.
+        /// </summary>
+        internal class NativeToolStripContainer : NativeWindow
+        {
+            public ToolStripContainerEx tsce;
+
+            private const int WM_LBUTTONDOWN = 0X201;	//mouse button down
+            private const int WM_LBUTTONDBLCLK = 0X203;	//mouse button double clicked!
+            protected override void WndProc(ref Message message)
+            {
+                // Parsed again on every message, so a change applies at once. Null or blank blocks
+                // nothing.
+                if (tsce.Permission != null && tsce.Permission.Trim() != "")
+                {
+                    string[] permissions = tsce.Permission.Split('|');
+                    for (int i = 0; i < permissions.Length; i++)
+                    {
+                        if (permissions[i] != "")
+                        {
+                            string[] items = permissions[i].Split(':');
+                            // A segment without exactly one ':' throws from the window procedure
+                            // on the next message.
+                            if (items.Length != 2)
+                            {
+                                throw new Exception("Incorrect Permission Parameters [" + permissions[i] + "]");
+                            }
+                            else
+                            {
+                                string[] actions = items[1].Split(',');
+                                string action;
+                                for (int j = 0; j < actions.Length; j++)
+                                {
+                                    action = actions[j];
+                                    // Actions match case-insensitively but are not trimmed, so "
+                                    // click" matches nothing; unknown actions are ignored.
+                                    switch (action.ToLower())
+                                    {
+                                        case "doubleclick":
+                                            if (message.Msg == WM_LBUTTONDBLCLK)
+                                            {
+                                                // Returning without calling base drops the message,
+                                                // so the control never sees it.
+                                                return;
+                                            }
+                                            break;
+                                        case "click":
+                                            if (message.Msg == WM_LBUTTONDOWN)
+                                            {
+                                                return;
+                                            }
+                                            break;
+                                        default:
+                                            break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                base.WndProc(ref message);
+            }
+        }
+        #endregion
+    }
+}
