@@ -5,6 +5,7 @@ using System.Text;
 using System.Web;
 using System.Windows.Forms;
 using FuncUtility;
+using Entity;
 using Newtonsoft.Json.Linq;
 namespace TordeNia
 {

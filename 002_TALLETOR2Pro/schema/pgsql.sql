@@ -1,0 +1,20 @@
+CREATE TABLE IF NOT EXISTS XT_CoinsApi (
+  ID BIGSERIAL PRIMARY KEY,
+  ApiName VARCHAR(100),
+  ApiCode VARCHAR(50),
+  ModuleConfig TEXT,
+  BillType INTEGER,
+  TradeFee VARCHAR(50)
+);
+CREATE TABLE IF NOT EXISTS XT_CoinsAccount (
+  ID BIGSERIAL PRIMARY KEY,
+  AccountName VARCHAR(100),
+  ApiCode VARCHAR(50),
+  ApiKey VARCHAR(200),
+  ApiSecret VARCHAR(200),
+  PublicKey TEXT,
+  PrivateKey TEXT,
+  CreateTime TIMESTAMP DEFAULT LOCALTIMESTAMP
+);
+INSERT INTO XT_CoinsApi(ApiName,ApiCode,BillType,TradeFee)
+  SELECT 'HBC','hbc',0,'0.0003' WHERE NOT EXISTS (SELECT 1 FROM XT_CoinsApi WHERE ApiCode='hbc');
