@@ -13,7 +13,7 @@ if [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
 fi
 
 if ! pg_isready -h 127.0.0.1 -q; then
-  pg_ctlcluster 15 main start || service postgresql start
+  pg_ctlcluster $(pg_lsclusters -h | awk '{print $1, $2; exit}') start
   for _ in $(seq 50); do pg_isready -h 127.0.0.1 -q && break; sleep 0.2; done
 fi
 # The role's password is the text GetDbUtility puts in place of {password}.

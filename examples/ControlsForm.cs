@@ -22,7 +22,7 @@ namespace Examples
             Text = "历史记录编辑器";
             ClientSize = new Size(520, 420);
             ControlLibs.TextBoxEx.TextBoxEx text = new ControlLibs.TextBoxEx.TextBoxEx { Permission = "demo:click,doubleclick", Location = new Point(10, 10), Width = 200, Text = "１２３" };
-            ControlLibs.GroupBoxNiceEx.GroupBoxNiceEx group = new ControlLibs.GroupBoxNiceEx.GroupBoxNiceEx { GroupTitle = "生日", Location = new Point(10, 40), Size = new Size(260, 70) };
+            ControlLibs.GroupBoxNiceEx.GroupBoxNiceEx group = new ControlLibs.GroupBoxNiceEx.GroupBoxNiceEx { GroupTitle = "生日", Location = new Point(10, 40), Size = new Size(280, 70) };
             birth.Location = new Point(8, 18);
             group.Controls.Add(birth);
             grid.Name = "dgvDemo";
