@@ -32,13 +32,13 @@ namespace Examples
             grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Name", HeaderText = "记录名称" });
             grid.Columns.Add(new ControlLibs.DataGridViewEx.DigitColumn.DigitTextBoxColumn { Name = "Amount", HeaderText = "合计" });
             grid.Rows.Add("1", "BTC", "12.5");
-            Button history = new Button { Text = "历史记录编辑器", Location = new Point(10, 330), Width = 150 };
-            history.Click += OnHistory;
-            Button columns = new Button { Text = "表格列显示设置", Location = new Point(170, 330), Width = 150 };
-            columns.Click += OnColumns;
+            Button historyButton = new Button { Text = "历史记录编辑器", Location = new Point(10, 330), Width = 150 };
+            historyButton.Click += OnHistory;
+            Button columnsButton = new Button { Text = "表格列显示设置", Location = new Point(170, 330), Width = 150 };
+            columnsButton.Click += OnColumns;
             Button birthText = new Button { Text = "生日", Location = new Point(330, 330), Width = 80 };
             birthText.Click += (s, e) => Console.WriteLine("birth: " + birth.GetBirthText() + " (" + birth.GetBirthValue() + ")");
-            Controls.AddRange(new Control[] { text, group, grid, history, columns, birthText });
+            Controls.AddRange(new Control[] { text, group, grid, historyButton, columnsButton, birthText });
         }
 
         private void OnHistory(object sender, EventArgs e)
