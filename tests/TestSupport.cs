@@ -81,7 +81,7 @@ namespace Tests
             }
             finally
             {
-                File.WriteAllText(file, "en-us");
+                English();
             }
         }
 
