@@ -1,15 +1,19 @@
 #!/usr/bin/env bash
-# Builds every part and runs all tests. Starts Xvfb (for the windows) and PostgreSQL (for the
-# pgsql account tests) when they are not running yet, and makes the test role and database.
+# Builds every part and runs all tests. Starts Xvfb (for the windows) when no DISPLAY is set and
+# PostgreSQL (for the pgsql account tests) when it is not running yet, and makes the test role and database.
 set -euo pipefail
 cd "$(dirname "$0")"
 
 if [ -z "${DISPLAY:-}" ]; then
-  export DISPLAY=:99
-fi
-if [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
-  Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
-  for _ in $(seq 50); do [ -e "/tmp/.X11-unix/X${DISPLAY#:}" ] && break; sleep 0.2; done
+  # Xvfb picks a free display itself and writes its number once it is ready; a socket left by a
+  # server that was killed is no sign of one running.
+  displayfile=$(mktemp)
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 3>"$displayfile" >/dev/null 2>&1 &
+  trap "kill $! 2>/dev/null" EXIT
+  for _ in $(seq 100); do [ -s "$displayfile" ] && break; sleep 0.2; done
+  export DISPLAY=":$(head -n1 "$displayfile")"
+  rm -f "$displayfile"
+  [ "$DISPLAY" != ":" ] || { echo "Xvfb did not start" >&2; exit 1; }
 fi
 
 if ! pg_isready -h 127.0.0.1 -q; then
