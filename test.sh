@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds every part and runs all tests. Starts Xvfb (for the windows) when no DISPLAY is set and
-# PostgreSQL (for the pgsql account tests) when it is not running yet, and makes the test role and database.
+# PostgreSQL (for the pgsql account tests) when it is not running yet, and makes the test role
+# and database.
 set -euo pipefail
 cd "$(dirname "$0")"
 
