@@ -128,11 +128,19 @@ namespace Tests
         }
 
         [Fact]
-        public void RestoreRefusesMissingPathAndMissingFile()
+        public void RestoreRefusesMissingPathAndMissingFileAndKeepsTheDatabaseWhenTheCopyFails()
         {
             bool open;
             Assert.Equal(new[] { "Please choose the database backup" }, Click("tpRestore", "txtRestorePath", "btnRestoreExecute", "", out open));
             Assert.Equal(new[] { "The backup file does not exist" }, Click("tpRestore", "txtRestorePath", "btnRestoreExecute", Path.Combine(work, "none.db"), out open));
+            Assert.Equal("current", File.ReadAllText(db));
+            string locked = Path.Combine(work, "locked.db");
+            File.WriteAllText(locked, "from backup");
+            using (new FileStream(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                string[] texts = Click("tpRestore", "txtRestorePath", "btnRestoreExecute", locked, out open);
+                Assert.StartsWith("Error while restoring the database: ", texts[1]);
+            }
             Assert.Equal("current", File.ReadAllText(db));
         }
 

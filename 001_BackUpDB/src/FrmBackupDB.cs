@@ -145,14 +145,16 @@ namespace BackUpDB
             {
                 if (MessageBox.Show(LocalizeString("确认执行还原吗？此操作将会覆盖原来的数据库！"), LocalizeString("确认"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    // File.Copy does not overwrite, so the current database is removed before
-                    // copying.
+                    // The backup is copied beside the database first, so a copy that fails
+                    // leaves the current database in place; only then is it replaced.
+                    string tmpFilePath = dstFilePath + ".restore";
+                    File.Copy(txtRestorePath.Text, tmpFilePath, true);
                     if (File.Exists(dstFilePath))
                     {
                         File.Delete(dstFilePath);
                     }
 
-                    File.Copy(txtRestorePath.Text, dstFilePath);
+                    File.Move(tmpFilePath, dstFilePath);
                     MessageBox.Show(LocalizeString("数据库还原成功"));
                     Application.Exit();
                 }
