@@ -59,6 +59,8 @@ namespace Tests
             Assert.Equal("240531", HBCUtils.GetDeliveryDate(new DateTime(2024, 5, 17, 10, 0, 0), "NW"));
             Assert.Equal("240628", HBCUtils.GetDeliveryDate(new DateTime(2024, 5, 15), "CQ"));
             Assert.Equal("240927", HBCUtils.GetDeliveryDate(new DateTime(2024, 6, 14, 10, 0, 0), "CQ"));
+            Assert.Equal("230929", HBCUtils.GetDeliveryDate(new DateTime(2023, 8, 15), "CQ"));
+            Assert.Equal("230929", HBCUtils.GetDeliveryDate(new DateTime(2023, 6, 24), "CQ"));
             Assert.Equal("", HBCUtils.GetDeliveryDate(new DateTime(2024, 5, 15), "XX"));
             Assert.Equal(new DateTime(2024, 6, 28), HBCUtils.GetLastWeek5InQuarter(new DateTime(2024, 5, 15)));
             Assert.Matches(@"^BTC\d{6}$", HBCUtils.GetInstrumentID("btc", "CQ"));

@@ -94,14 +94,14 @@ namespace TordeNia
                 stardt = stardt.AddDays(-1);
                 int weeknow = Convert.ToInt32(stardt.DayOfWeek.ToString("d"));//0-6-->day of week 周日-周六
                 DateTime cmpdt = stardt;
-                // If the last day is not a Friday, the Friday of the Sunday-based week seven days
+                // If the last day is not a Friday, the first Friday after the day seven days
                 // earlier is taken. Example: a last day that is Sunday the 30th gives Sunday the
-                // 23rd, then Friday the 28th.
+                // 23rd, then Friday the 28th; a Saturday the 30th gives Friday the 29th.
                 if (weeknow != 5)//非周五
                 {
                     DateTime lastweek = cmpdt.AddDays(-7);
                     int lastweeknow = Convert.ToInt32(lastweek.DayOfWeek.ToString("d"));
-                    cmpdt = lastweek.AddDays(5 - lastweeknow);
+                    cmpdt = lastweek.AddDays((5 - lastweeknow + 7) % 7);
                 }
                 DateTime delivery8dt = cmpdt.AddHours(DeliveryHour);
                 // The NW date is parsed back so the quarter delivery can be compared with the
@@ -145,7 +145,7 @@ namespace TordeNia
             {
                 DateTime lastweek = cmpdt.AddDays(-7);
                 int lastweeknow = Convert.ToInt32(lastweek.DayOfWeek.ToString("d"));
-                cmpdt = lastweek.AddDays(5 - lastweeknow);
+                cmpdt = lastweek.AddDays((5 - lastweeknow + 7) % 7);
             }
 
             return cmpdt;
@@ -719,7 +719,7 @@ namespace TordeNia
                         string InstrumentID = Utils.SafeString(item2["contract_code"].ToString());
                         string cointype = Utils.SafeString(item2["symbol"].ToString());
                         //CW本周 NW次周 CQ季度
-                        string contractType = Utils.SafeString(item2["contract_type"].ToString()); //合约类型
+                        string contractType = Utils.SafeString(item2["contract_type"]?.ToString()); //合约类型
                         //buy表示多单OpenType=0， sell表示空单OpenType=1
                         string openType = Utils.SafeString(item2["direction"].ToString());
                         // Only positions with available above zero are listed, so a fully frozen
@@ -872,14 +872,16 @@ namespace TordeNia
                 // This expects a Base64 PKCS#8 private key blob imported through CNG. It signs the
                 // UTF-8 bytes of signData with SHA-256. Any failure (bad Base64, a bad key, or no
                 // CNG support) returns "".
-                CngKey cngKey = CngKey.Import(Convert.FromBase64String(privateKeyStr), CngKeyBlobFormat.Pkcs8PrivateBlob);
-                ECDsaCng eCDsaCng = new ECDsaCng(cngKey);
-                eCDsaCng.HashAlgorithm = CngAlgorithm.Sha256;
-                byte[] c_sign_byte = Encoding.UTF8.GetBytes(signData);
-                result = Convert.ToBase64String(eCDsaCng.SignData(c_sign_byte));
+                using (CngKey cngKey = CngKey.Import(Convert.FromBase64String(privateKeyStr), CngKeyBlobFormat.Pkcs8PrivateBlob))
+                using (ECDsaCng eCDsaCng = new ECDsaCng(cngKey))
+                {
+                    eCDsaCng.HashAlgorithm = CngAlgorithm.Sha256;
+                    byte[] c_sign_byte = Encoding.UTF8.GetBytes(signData);
+                    result = Convert.ToBase64String(eCDsaCng.SignData(c_sign_byte));
 
 
-                return result;
+                    return result;
+                }
             }
             catch
             {

@@ -33,7 +33,7 @@ namespace FuturesExchange
 
         private class Position
         {
-            public string Symbol, ContractType, ContractCode, Direction;
+            public string Symbol, ContractCode, Direction;
             public decimal Volume, Frozen, Cost;
             public int Lever;
         }
@@ -255,7 +255,7 @@ namespace FuturesExchange
                 Position p = FindPosition(o.ContractCode, o.Direction);
                 if (p == null)
                 {
-                    p = new Position { Symbol = o.Symbol, ContractType = o.ContractType, ContractCode = o.ContractCode, Direction = o.Direction };
+                    p = new Position { Symbol = o.Symbol, ContractCode = o.ContractCode, Direction = o.Direction };
                     positions.Add(p);
                 }
                 p.Cost = (p.Cost * p.Volume + price * o.Volume) / (p.Volume + o.Volume);
@@ -355,7 +355,7 @@ namespace FuturesExchange
                 decimal margin = p.Volume * ContractValue / (p.Cost * p.Lever);
                 list.Add(new JObject
                 {
-                    ["symbol"] = p.Symbol, ["contract_code"] = p.ContractCode, ["contract_type"] = p.ContractType,
+                    ["symbol"] = p.Symbol, ["contract_code"] = p.ContractCode,
                     ["direction"] = p.Direction, ["volume"] = p.Volume, ["available"] = p.Volume - p.Frozen,
                     ["frozen"] = p.Frozen, ["cost_open"] = p.Cost, ["cost_hold"] = p.Cost,
                     ["profit_unreal"] = profit, ["profit_rate"] = Math.Round(profit / margin, 18), ["lever_rate"] = p.Lever
