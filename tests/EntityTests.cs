@@ -20,6 +20,7 @@ namespace Tests
         [Fact]
         public void NamesFollowStatusTypeAndLoop()
         {
+            Assert.Null(new CoinsAccountInfo { PublicKey = "public", PrivateKey = "private" }.DisplayApiSecret);
             CoinsContractInfo c = new CoinsContractInfo { CoinsName = "BTC", EqualCoinName = "NW", ApiName = "HBC", OpenType = 1, LeverageType = 20 };
             Assert.Equal("BTC/NW", c.Symbol);
             Assert.Equal("Next week|Short|X20|BTC@HBC", c.CoinDisplayName);

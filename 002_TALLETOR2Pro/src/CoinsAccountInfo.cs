@@ -108,13 +108,13 @@ namespace TALLETOR2Pro
         /// <summary>
         /// Shows only the first four characters of the secret, followed by eight asterisks, so
         /// "abcdef" becomes "abcd********". Secrets of four characters or fewer are returned whole,
-        /// and a null secret throws.
+        /// and so is a null secret.
         /// </summary>
         public string DisplayApiSecret
         {
             get 
             {
-                if (_ApiSecret.Length > 4)
+                if (_ApiSecret != null && _ApiSecret.Length > 4)
                 {
                     return _ApiSecret.Substring(0, 4) + "********";
                 }

@@ -70,8 +70,8 @@ namespace Entity
             get {
                 // A secret longer than four characters shows its first four followed by eight
                 // asterisks, e.g. "abcdefgh" becomes "abcd********". Four characters or fewer are
-                // returned whole.
-                if (_ApiSecret.Length > 4)
+                // returned whole, and so is a null secret.
+                if (_ApiSecret != null && _ApiSecret.Length > 4)
                 {
                     return _ApiSecret.Substring(0, 4) + "********";
                 }
