@@ -23,8 +23,8 @@ namespace LocalizeUtils
             try
             {
                 
-                // Outside the web, Path.Combine returns the rooted second path, so adding
-                // BaseDirectory again does not double it.
+                // The path is rooted: Path.Combine in GetMapPath returns it as it is, so
+                // BaseDirectory is not doubled, and the web leaves it unmapped.
                 string gZip = GetMapPath(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"), "list.dat"));
                 if (File.Exists(gZip))
                 {
@@ -201,7 +201,9 @@ namespace LocalizeUtils
         //转换虚拟目录到绝对物理目录
         private static string GetMapPath(string strPath)
         {
-            if (HttpContext.Current != null)
+            // A path that is already physical (the lang folder under BaseDirectory) is used as
+            // it is, in the web too.
+            if (HttpContext.Current != null && !Path.IsPathRooted(strPath))
             {
                 return HttpContext.Current.Server.MapPath(strPath);
             }

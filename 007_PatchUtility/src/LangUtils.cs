@@ -163,7 +163,9 @@ namespace PatchUtility
         #region 获取文件完整路径(私有方法)
         private static string GetMapPath(string strPath)
         {
-            if (HttpContext.Current != null)
+            // A path that is already physical (the lang folder under BaseDirectory) is used as
+            // it is, in the web too.
+            if (HttpContext.Current != null && !Path.IsPathRooted(strPath))
             {
                 return HttpContext.Current.Server.MapPath(strPath);
             }
