@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -67,6 +68,29 @@ namespace Tests
             Assert.Equal(solar.Year + "-" + solar.Month + "-" + solar.Day, values[2]);
             Assert.Equal("3-7", values[3]);
             Assert.Equal(new[] { 0, 0, 0 }, cleared);
+        }
+
+        [Fact]
+        public void AnotherYearListsItsOwnDaysAndTheDesignerKeepsSolar()
+        {
+            int[] days = new int[2];
+            bool serialized = false;
+            Ui.Run(() =>
+            {
+                using (Form form = new Form())
+                {
+                    BirthPicker picker = new BirthPicker { BirthType = false, BirthYear = 2023, BirthMonth = 2, BirthDay = 10 };
+                    form.Controls.Add(picker);
+                    form.Show();
+                    ComboBox year = Find<ComboBox>(picker, "cboBirthYear"), day = Find<ComboBox>(picker, "cboBirthDay");
+                    days[0] = day.Items.Count - 1;
+                    year.SelectedItem = year.Items.Cast<ChineseDate.ItemInfo>().Single(y => y.Value == 2024);
+                    days[1] = day.Items.Count - 1;
+                    serialized = TypeDescriptor.GetProperties(picker)["BirthType"].ShouldSerializeValue(picker);
+                }
+            });
+            Assert.Equal(new[] { 28, 29 }, days);
+            Assert.True(serialized);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace ControlLibs.BirthPickerEx
         /// </summary>
         bool _BirthType = true;
         [Description("生日类型，true表示农历，false表示公历")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool BirthType { get { return _BirthType;  } set { _BirthType = value; } }
 
         /// <summary>
@@ -285,7 +285,9 @@ namespace ControlLibs.BirthPickerEx
                 rdoLunarBirth.Checked = true;
                 rdoSolarBirth.Checked = false;
                 cboBirthDay.Items.Clear();
-                cd = new ChineseDate(BirthYear, x.Value, BirthDay);
+                // The year comes from its list: while the year handler cascades here, BirthYear
+                // still holds the previous year.
+                cd = new ChineseDate(((ChineseDate.ItemInfo)cboBirthYear.SelectedItem).Value, x.Value, BirthDay);
                 ChineseDate.ItemInfo[] daylist = cd.ChineseDayList;
                 cboBirthDay.ValueMember = "Value";
                 cboBirthDay.DisplayMember = "Name";
@@ -310,7 +312,7 @@ namespace ControlLibs.BirthPickerEx
                 rdoLunarBirth.Checked = false;
                 rdoSolarBirth.Checked = true;
                 cboBirthDay.Items.Clear();
-                cd = new ChineseDate(BirthYear, x.Value, BirthDay, null);
+                cd = new ChineseDate(((ChineseDate.ItemInfo)cboBirthYear.SelectedItem).Value, x.Value, BirthDay, null);
                 ChineseDate.ItemInfo[] daylist = cd.SolarDayList;
                 cboBirthDay.ValueMember = "Value";
                 cboBirthDay.DisplayMember = "Name";
