@@ -248,7 +248,7 @@ namespace ControlLibs
         }
         /// <summary>
         /// Does nothing when MdiParent is null. If an open child of the same type exists it is
-        /// brought to front and the new form is not shown.
+        /// brought to front and the new form is disposed unshown.
         /// </summary>
         public static void ShowMDI(Form form)
         {
@@ -266,6 +266,7 @@ namespace ControlLibs
                         if (childForm.GetType() == form.GetType() && childForm.IsOpen == true)
                         {
                             childForm.BringToFront();
+                            form.Dispose();
                             return;
                         }
                     }

@@ -28,7 +28,7 @@ namespace ControlLibs.DataGridViewEx.DigitColumn
             {
                 // A null template goes straight to the base setter. Any other value that fails
                 // this type check throws InvalidCastException.
-                if (value != null &&!value.GetType().IsAssignableFrom(typeof(DigitTextBoxCell)))
+                if (value != null &&!typeof(DigitTextBoxCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new System.InvalidCastException("Must be a DigitTextBoxCell");
 
