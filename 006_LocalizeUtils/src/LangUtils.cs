@@ -25,13 +25,13 @@ namespace LocalizeUtils
                 
                 // The path is rooted: Path.Combine in GetMapPath returns it as it is, so
                 // BaseDirectory is not doubled, and the web leaves it unmapped.
-                string gZip = GetMapPath(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"), "list.dat"));
-                if (File.Exists(gZip))
+                string strListFile = GetMapPath(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"), "list.dat"));
+                if (File.Exists(strListFile))
                 {
-                    string zipStr = ReadStringFromFile(gZip);
+                    string strJson = ReadStringFromFile(strListFile);
 
                     JavaScriptSerializer json = new JavaScriptSerializer();
-                    return json.Deserialize<Dictionary<string, string>>(zipStr);
+                    return json.Deserialize<Dictionary<string, string>>(strJson);
 
                 }
                 else
@@ -61,12 +61,12 @@ namespace LocalizeUtils
                 //获取地区文件
                 if (File.Exists(strCfg))
                 {
-                    string zipStr = ReadStringFromFile(strCfg);
+                    string strContent = ReadStringFromFile(strCfg);
                     //如果收到空的地区，设置为中文
-                    if (zipStr != "")
+                    if (strContent != "")
                     {
                         // The text is lowercased but not trimmed, so "EN-US" becomes "en-us".
-                        strLng = zipStr.ToLower();
+                        strLng = strContent.ToLower();
                     }
 
                 }
@@ -103,11 +103,11 @@ namespace LocalizeUtils
                 //获取地区文件
                 if (File.Exists(strCfg))
                 {
-                    string zipStr = ReadStringFromFile(strCfg);
+                    string strContent = ReadStringFromFile(strCfg);
                     //如果收到空的地区，设置为中文
-                    if (zipStr != "")
+                    if (strContent != "")
                     {
-                        strLng = zipStr.ToLower();
+                        strLng = strContent.ToLower();
                     }
 
                     //中文则不生成语言字典
@@ -121,10 +121,10 @@ namespace LocalizeUtils
                         //输入的语言包存在，则读取
                         if (File.Exists(strLngFile))
                         {
-                            string strCipher = ReadStringFromFile(strLngFile);
+                            string strJson = ReadStringFromFile(strLngFile);
 
                             JavaScriptSerializer json = new JavaScriptSerializer();
-                            return json.Deserialize<Dictionary<string, string>>(strCipher);
+                            return json.Deserialize<Dictionary<string, string>>(strJson);
 
                         }
                         else
@@ -153,10 +153,10 @@ namespace LocalizeUtils
                         //输入的语言包存在，则读取
                         if (File.Exists(strLngFile))
                         {
-                            string strCipher = ReadStringFromFile(strLngFile);
+                            string strJson = ReadStringFromFile(strLngFile);
 
                             JavaScriptSerializer json = new JavaScriptSerializer();
-                            return json.Deserialize<Dictionary<string, string>>(strCipher);
+                            return json.Deserialize<Dictionary<string, string>>(strJson);
 
                         }
                         else
