@@ -55,12 +55,12 @@ namespace ControlLibs.DataGridViewEx
 
                 for (int i = 0; i < ColumnList.Length; i++)
                 {
-                    string[] dd = ColumnList[i].Split(':');
+                    string[] parts = ColumnList[i].Split(':');
                     // The MainKey column is never listed, so the user cannot change its visibility
                     // here.
-                    if (dd.Length >= 3 && dd[0] != MainKey)
+                    if (parts.Length >= 3 && parts[0] != MainKey)
                     {
-                        this.dgvedit.Rows.Add(dd[0], dd[1], true);
+                        this.dgvedit.Rows.Add(parts[0], parts[1], true);
                     }
                 }
 
@@ -69,26 +69,26 @@ namespace ControlLibs.DataGridViewEx
             {//读取
                 for (int i = 0; i < ColumnList.Length; i++)
                 {
-                    string[] dd = ColumnList[i].Split(':');
-                    if (dd.Length >= 3 && dd[0] != MainKey)
+                    string[] parts = ColumnList[i].Split(':');
+                    if (parts.Length >= 3 && parts[0] != MainKey)
                     {
                         // A column starts unchecked if any saved entry with its name has
                         // CoustomerShow 0. Columns missing from the saved list start checked.
-                        bool isvisi = false;
+                        bool ishidden = false;
                         for (int j = 0; j < Configs.Configs.Length; j++)
                         {
-                            if (dd[0] == Configs.Configs[j].ColumnName && Configs.Configs[j].CoustomerShow == 0)
+                            if (parts[0] == Configs.Configs[j].ColumnName && Configs.Configs[j].CoustomerShow == 0)
                             {
-                                isvisi = true;
+                                ishidden = true;
                             }
                         }
-                        if (!isvisi)
+                        if (!ishidden)
                         {
-                            this.dgvedit.Rows.Add(dd[0], dd[1], true);
+                            this.dgvedit.Rows.Add(parts[0], parts[1], true);
                         }
                         else
                         {
-                            this.dgvedit.Rows.Add(dd[0], dd[1], false);
+                            this.dgvedit.Rows.Add(parts[0], parts[1], false);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ namespace ControlLibs.DataGridViewEx
 
                 //保存主键
               
-                DataGridCoustomerConfigInfo dd = null;
+                DataGridCoustomerConfigInfo keyConfig = null;
                
                 // The key column's entry goes first in the saved list. With existing settings, the
                 // last entry named MainKey is reused. If none matches, no key entry is written.
@@ -119,7 +119,7 @@ namespace ControlLibs.DataGridViewEx
                     {
                         if (Configs.Configs[i].ColumnName == this.MainKey)
                         {
-                            dd = Configs.Configs[i];
+                            keyConfig = Configs.Configs[i];
                         }
                         
                     }              
@@ -129,16 +129,16 @@ namespace ControlLibs.DataGridViewEx
                 {                  
                     // With no settings, a new key entry gets CoustomerShow 0 and SysHidden 1. A
                     // null or empty MainKey adds no key entry.
-                    dd = new DataGridCoustomerConfigInfo();
-                    dd.ColumnName = MainKey;
-                    dd.ColumnText = MainKey;
-                    dd.CoustomerShow = 0;
-                    dd.SysHidden = 1;                
+                    keyConfig = new DataGridCoustomerConfigInfo();
+                    keyConfig.ColumnName = MainKey;
+                    keyConfig.ColumnText = MainKey;
+                    keyConfig.CoustomerShow = 0;
+                    keyConfig.SysHidden = 1;                
                 }
 
-                if (dd !=null)
+                if (keyConfig !=null)
                 {
-                    al.Add(dd);
+                    al.Add(keyConfig);
                 }
                
                 
@@ -194,16 +194,16 @@ namespace ControlLibs.DataGridViewEx
                     }
                 }
 
-                string dir2 = Path.Combine(Application.StartupPath, dir);//窗体目录
+                string formDir = Path.Combine(Application.StartupPath, dir);//窗体目录
 
                 dir = dir + dgv.Name + ".xt";
 
                 string filename = Path.Combine(Application.StartupPath, dir);
 
                 // CreateDirectory creates every missing level of the path.
-                if (!System.IO.Directory.Exists(dir2))
+                if (!System.IO.Directory.Exists(formDir))
                 {
-                    System.IO.Directory.CreateDirectory(dir2);
+                    System.IO.Directory.CreateDirectory(formDir);
                 }
 
                 if (System.IO.File.Exists(filename))
