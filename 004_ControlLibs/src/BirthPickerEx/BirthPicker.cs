@@ -151,10 +151,10 @@ namespace ControlLibs.BirthPickerEx
                 cboBirthYear.Items.Add(cdiNone);
                 for (int i = 0; i < yearlist.Length; i++)
                 {
-                    cboBirthYear.Items.Add(yearlist[i] as ChineseDate.ItemInfo);
+                    cboBirthYear.Items.Add(yearlist[i]);
                     if (yearlist[i].Value == cd.ChineseYear)
                     {
-                        cboBirthYear.SelectedItem = yearlist[i] as ChineseDate.ItemInfo;
+                        cboBirthYear.SelectedItem = yearlist[i];
                     }
                 }
             }
@@ -172,10 +172,10 @@ namespace ControlLibs.BirthPickerEx
                 cboBirthYear.Items.Add(cdiNone);
                 for (int i = 0; i < yearlist.Length; i++)
                 {
-                    cboBirthYear.Items.Add(yearlist[i] as ChineseDate.ItemInfo);
+                    cboBirthYear.Items.Add(yearlist[i]);
                     if (yearlist[i].Value == cd.SolarDate.Year)
                     {
-                        cboBirthYear.SelectedItem = yearlist[i] as ChineseDate.ItemInfo;
+                        cboBirthYear.SelectedItem = yearlist[i];
                     }
                 }
             }
@@ -212,13 +212,13 @@ namespace ControlLibs.BirthPickerEx
                 bool containsmonth = false;
                 for (int i = 0; i < monthlist.Length; i++)
                 {
-                    cboBirthMonth.Items.Add(monthlist[i] as ChineseDate.ItemInfo);
+                    cboBirthMonth.Items.Add(monthlist[i]);
                     // BirthYear still holds the previous year here, because it is updated only
                     // after the lists are filled. With no real date stored (1902 or 0), nothing
                     // matches and the fallback below applies.
                     if (monthlist[i].Value == cd.ChineseMonth && BirthYear > 1902)
                     {
-                        cboBirthMonth.SelectedItem = monthlist[i] as ChineseDate.ItemInfo;
+                        cboBirthMonth.SelectedItem = monthlist[i];
                         containsmonth = true;
                     }
                 }
@@ -226,7 +226,7 @@ namespace ControlLibs.BirthPickerEx
                 // always built.
                 if (!containsmonth) 
                 {
-                    cboBirthMonth.SelectedItem = monthlist[0] as ChineseDate.ItemInfo;
+                    cboBirthMonth.SelectedItem = monthlist[0];
                 }
             }
             else
@@ -243,16 +243,16 @@ namespace ControlLibs.BirthPickerEx
                 bool containsmonth = false;
                 for (int i = 0; i < monthlist.Length; i++)
                 {
-                    cboBirthMonth.Items.Add(monthlist[i] as ChineseDate.ItemInfo);
+                    cboBirthMonth.Items.Add(monthlist[i]);
                     if (monthlist[i].Value == cd.SolarDate.Month && BirthYear > 1902)
                     {
-                        cboBirthMonth.SelectedItem = monthlist[i] as ChineseDate.ItemInfo;
+                        cboBirthMonth.SelectedItem = monthlist[i];
                         containsmonth = true;
                     }
                 }
                 if (!containsmonth)
                 {
-                    cboBirthMonth.SelectedItem = monthlist[0] as ChineseDate.ItemInfo;
+                    cboBirthMonth.SelectedItem = monthlist[0];
                 }
             }
 
@@ -295,16 +295,16 @@ namespace ControlLibs.BirthPickerEx
                 bool containsday = false;
                 for (int i = 0; i < daylist.Length; i++)
                 {
-                    cboBirthDay.Items.Add(daylist[i] as ChineseDate.ItemInfo);
+                    cboBirthDay.Items.Add(daylist[i]);
                     if (daylist[i].Value == cd.ChineseDay && BirthYear > 1902)
                     {
-                        cboBirthDay.SelectedItem = daylist[i] as ChineseDate.ItemInfo;
+                        cboBirthDay.SelectedItem = daylist[i];
                         containsday = true;
                     }
                 }
                 if (!containsday)
                 {
-                    cboBirthDay.SelectedItem = daylist[0] as ChineseDate.ItemInfo;
+                    cboBirthDay.SelectedItem = daylist[0];
                 }
             }
             else
@@ -320,16 +320,16 @@ namespace ControlLibs.BirthPickerEx
                 bool containsday = false;
                 for (int i = 0; i < daylist.Length; i++)
                 {
-                    cboBirthDay.Items.Add(daylist[i] as ChineseDate.ItemInfo);
+                    cboBirthDay.Items.Add(daylist[i]);
                     if (daylist[i].Value == cd.SolarDate.Day && BirthYear > 1902)
                     {
-                        cboBirthDay.SelectedItem = daylist[i] as ChineseDate.ItemInfo;
+                        cboBirthDay.SelectedItem = daylist[i];
                         containsday = true;
                     }
                 }
                 if (!containsday)
                 {
-                    cboBirthDay.SelectedItem = daylist[0] as ChineseDate.ItemInfo;
+                    cboBirthDay.SelectedItem = daylist[0];
                 }
             }
 
