@@ -24,13 +24,11 @@ namespace BackUpDB
             if (this.DesignMode == false)
             {
                 //主窗体
-                string str1 = this.Name;
-                string str2 = this.FindForm().GetType().FullName;
                 System.Collections.ArrayList barlist = new System.Collections.ArrayList();
                 ControlItem ci = new ControlItem();
                 ci.Ctrl = this;
-                ci.ControlName = str1;
-                ci.FullName = str2;
+                ci.ControlName = this.Name;
+                ci.FullName = this.FindForm().GetType().FullName;
                 barlist.Add(ci);
                 // The form itself is listed first, so its caption is translated together with
                 // every nested control.
@@ -205,16 +203,16 @@ namespace BackUpDB
         {
             for (int i = 0; i < ctrl.Ctrl.Controls.Count; i++)
             {
-                ControlItem ccc = new ControlItem();
-                ccc.Ctrl = ctrl.Ctrl.Controls[i];
-                ccc.ControlName = ctrl.Ctrl.Controls[i].Name;
+                ControlItem childItem = new ControlItem();
+                childItem.Ctrl = ctrl.Ctrl.Controls[i];
+                childItem.ControlName = ctrl.Ctrl.Controls[i].Name;
                 // For example, "BackUpDB.FrmBackupDB" plus "tabControlEx1" gives
                 // "BackUpDB.FrmBackupDB.tabControlEx1".
-                ccc.FullName = ctrl.FullName + "." + ccc.ControlName;
-                list.Add(ccc);
+                childItem.FullName = ctrl.FullName + "." + childItem.ControlName;
+                list.Add(childItem);
                 if (ctrl.Ctrl.Controls[i].Controls.Count > 0)
                 {
-                    GetAllChildControls(ccc, ref list);
+                    GetAllChildControls(childItem, ref list);
                 }
             }
         }
