@@ -84,15 +84,13 @@ namespace ControlLibs
                 // A null or empty dictionary leaves all captions unchanged.
                 if (dict != null && dict.Count > 0)
                 {
-                    string ctlName = this.Name;
-                    string ctlFullName = this.FindForm().GetType().FullName;
                     // The form is first in the list, followed by its descendants depth-first, each
                     // parent before its children.
                     ArrayList list = new ArrayList();
                     ControlItem item = new ControlItem();
                     item.Ctrl = this;
-                    item.ControlName = ctlName;
-                    item.FullName = ctlFullName;
+                    item.ControlName = this.Name;
+                    item.FullName = this.FindForm().GetType().FullName;
                     list.Add(item);
                     GetAllChildControls(item, ref list);
                     for (int i = 0; i < list.Count; i++)
@@ -112,21 +110,23 @@ namespace ControlLibs
                         }
                         else if (ctrlItem.Ctrl.GetType() == typeof(ControlLibs.DataGridViewEx.DataGridViewEx))
                         {
-                            for (int j = 0; j < ((ControlLibs.DataGridViewEx.DataGridViewEx)ctrlItem.Ctrl).Columns.Count; j++)
+                            ControlLibs.DataGridViewEx.DataGridViewEx grid = (ControlLibs.DataGridViewEx.DataGridViewEx)ctrlItem.Ctrl;
+                            for (int j = 0; j < grid.Columns.Count; j++)
                             {
-                                if (dict.ContainsKey(((ControlLibs.DataGridViewEx.DataGridViewEx)ctrlItem.Ctrl).Columns[j].HeaderText))
+                                if (dict.ContainsKey(grid.Columns[j].HeaderText))
                                 {
-                                    ((ControlLibs.DataGridViewEx.DataGridViewEx)ctrlItem.Ctrl).Columns[j].HeaderText = dict[((ControlLibs.DataGridViewEx.DataGridViewEx)ctrlItem.Ctrl).Columns[j].HeaderText];
+                                    grid.Columns[j].HeaderText = dict[grid.Columns[j].HeaderText];
                                 }
                             }
                         }
                         else if (ctrlItem.Ctrl.GetType() == typeof(ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx))
                         {
-                            for (int k = 0; k < ((ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx)ctrlItem.Ctrl).Columns.Count; k++)
+                            ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx grid = (ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx)ctrlItem.Ctrl;
+                            for (int k = 0; k < grid.Columns.Count; k++)
                             {
-                                if (dict.ContainsKey(((ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx)ctrlItem.Ctrl).Columns[k].HeaderText))
+                                if (dict.ContainsKey(grid.Columns[k].HeaderText))
                                 {
-                                    ((ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx)ctrlItem.Ctrl).Columns[k].HeaderText = dict[((ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx)ctrlItem.Ctrl).Columns[k].HeaderText];
+                                    grid.Columns[k].HeaderText = dict[grid.Columns[k].HeaderText];
                                 }
                             }
                         }
