@@ -58,8 +58,6 @@ namespace TALLETOR2Pro
 
                 }
             }
-            catch
-            { throw; }
             finally
             {
                 dr.Close();

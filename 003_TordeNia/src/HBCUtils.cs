@@ -724,7 +724,7 @@ namespace TordeNia
                         string openType = Utils.SafeString(item2["direction"].ToString());
                         // Only positions with available above zero are listed, so a fully frozen
                         // position is skipped.
-                        if(availPos>0&& availPos>0)
+                        if(availPos>0)
                         {
                             CoinsContractInfo cci = new CoinsContractInfo();
                             cci.ApiCode = "hbc";

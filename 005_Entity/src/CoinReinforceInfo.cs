@@ -29,7 +29,7 @@ namespace Entity
                 // less. The stored value itself stays as set.
                 if (_ReinforcePercent <= decimal.Zero)
                 {
-                    return new decimal(0.01);
+                    return 0.01M;
                 }
                 return _ReinforcePercent; 
             }
