@@ -11,7 +11,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// T1-T6 of 002_TALLETOR2Pro, on SQLite and on the PostgreSQL that test.sh starts.
+    /// BaseProcess of 002_TALLETOR2Pro: config, accounts, tables and message boxes, on SQLite
+    /// and on the PostgreSQL that test.sh starts.
     /// </summary>
     public class AccountTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// H1-H8 of 003_TordeNia; H2-H7 against the exchange stand-in on 127.0.0.1.
+    /// HBCUtils of 003_TordeNia; the requests go to the exchange stand-in on 127.0.0.1.
     /// </summary>
     public class HbcTests : IDisposable
     {

@@ -7,7 +7,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// L1-L3 on LocalizeUtils.LangUtils and on its twin PatchUtility.LangUtils.
+    /// Language choice, dictionary and list on LocalizeUtils.LangUtils and on its twin
+    /// PatchUtility.LangUtils.
     /// </summary>
     public class LangTests
     {
