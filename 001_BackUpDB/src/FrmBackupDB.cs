@@ -104,7 +104,7 @@ namespace BackUpDB
             }
             catch (Exception ex)
             {
-                MessageBox.Show(LocalizeString("备份文件时发生错误：{0}", new object[] { ex.Message }));
+                MessageBox.Show(LocalizeString("备份文件时发生错误：{0}", ex.Message));
                 return;
             }
         }
@@ -159,7 +159,7 @@ namespace BackUpDB
             }
             catch (Exception ex)
             {
-                MessageBox.Show(LocalizeString("还原数据库时发生错误：{0}", new object[] { ex.Message }));
+                MessageBox.Show(LocalizeString("还原数据库时发生错误：{0}", ex.Message));
             }
 
         }

@@ -39,7 +39,7 @@ namespace ControlLibs
                 // Blank or whitespace-only entries are not listed.
                 if (this.HistoryArray[i].Trim() != "")
                 {
-                    this.dgvHistoryList.Rows.Add(new object[] { this.HistoryArray[i] });
+                    this.dgvHistoryList.Rows.Add(this.HistoryArray[i]);
                 }
             }
         }
